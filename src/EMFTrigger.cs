@@ -24,18 +24,18 @@ public class EMFTrigger : MonoBehaviour
 		if (!playerStats.immune && isHuman && other.gameObject.tag == "HumanDamage")
 		{
 			playerStats.immune = true;
-			StartCoroutine("takeDamage");
+			other.GetComponent<playerStats>().StartCoroutine("takeDamage");
 		}
 		else if (!playerStats.immune && (!isHuman && other.gameObject.tag == "RobotDamage"))
 		{
 			playerStats.immune = true;
-			StartCoroutine("takeDamage");
+			other.GetComponent<playerStats>().StartCoroutine("takeDamage");
 
 		}
 		else if (!playerStats.immune && other.gameObject.tag == "AllDamage")
 		{
 			playerStats.immune = true;
-			StartCoroutine("takeDamage");
+			other.GetComponent<playerStats>().StartCoroutine("takeDamage");
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class LevelTests
@@ -86,5 +87,37 @@ public class LevelTests
 	public void PlatformsTurnBackAtBothEnds()
 	{
 		Assert.Contains("platform (12.24, 0.00, 0.00) lift (20.00, 0.92, 0.00)", Run("350")[0]);
+	}
+
+	static playerStats Enter(GameObject field, bool human)
+	{
+		var body = new GameObject("body") { tag = "RobotDamage" };
+		var collider = body.AddComponent<Collider2D>();
+		body.AddComponent<Animator>().SetBool("human", human);
+		body.AddComponent<Renderer>();
+		var stats = body.AddComponent<playerStats>();
+		stats.playerHealth = 3;
+		body.SendMessage("Start");
+		field.SendMessage("OnTriggerEnter2D", collider);
+		return stats;
+	}
+
+	[Fact]
+	public void EmfFieldHurtsOnlyTheRobotForm()
+	{
+		var field = new GameObject("emf");
+		field.AddComponent<EMFTrigger>();
+		Assert.Equal(3, Enter(field, true).playerHealth);
+		var robot = Enter(field, false);
+		Assert.Equal(2, robot.playerHealth);
+		Assert.True(playerStats.immune);
+		field.SendMessage("OnTriggerEnter2D", robot.GetComponent<Collider2D>());
+		Assert.Equal(2, robot.playerHealth);
+		for (int frame = 0; frame < 150; frame++)
+		{
+			Time.time += Time.deltaTime;
+			robot.gameObject.SendMessage("RunCoroutines");
+		}
+		Assert.False(playerStats.immune);
 	}
 }
