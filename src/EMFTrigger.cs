@@ -20,6 +20,10 @@ public class EMFTrigger : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D other)
 	{
+		if (other.GetComponent<Animator>() == null)
+		{
+			return;
+		}
 		bool isHuman = other.GetComponent<Animator>().GetBool("human");
 		if (!playerStats.immune && isHuman && other.gameObject.tag == "HumanDamage")
 		{

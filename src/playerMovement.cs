@@ -50,6 +50,8 @@ public class playerMovement : MonoBehaviour
 	{
 		playerRigidBody.velocity = new Vector2(0f, jumpSpeed);
 		isFalling = true;
+		// Resets started while on the ground would otherwise clear isFalling mid-air.
+		StopCoroutine("jumpReset");
 		jumpSound.Play(); 
 	}
 

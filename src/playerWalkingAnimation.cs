@@ -11,7 +11,8 @@ public class playerWalkingAnimation : MonoBehaviour
 		anim = GetComponent<Animator>();
 	}
 
-	void FixedUpdate()
+	// GetButtonDown holds for one frame, so it is read once a frame here, not per fixed step.
+	void Update()
 	{
 		var move = Input.GetAxis("Horizontal");
 		bool morph = Input.GetButtonDown("Fire2");

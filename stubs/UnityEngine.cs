@@ -89,19 +89,21 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		List<(IEnumerator routine, float due)> coroutines = new List<(IEnumerator, float)>();
+		List<(string name, IEnumerator routine, float due)> coroutines = new List<(string, IEnumerator, float)>();
 
 		public void StartCoroutine(string methodName)
 		{
 			var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			Resume((IEnumerator)method.Invoke(this, null));
+			Resume(methodName, (IEnumerator)method.Invoke(this, null));
 		}
 
-		void Resume(IEnumerator routine)
+		public void StopCoroutine(string methodName) => coroutines.RemoveAll(c => c.name == methodName);
+
+		void Resume(string name, IEnumerator routine)
 		{
 			if (routine.MoveNext())
 			{
-				coroutines.Add((routine, Time.time + ((WaitForSeconds)routine.Current).seconds));
+				coroutines.Add((name, routine, Time.time + ((WaitForSeconds)routine.Current).seconds));
 			}
 		}
 
@@ -109,7 +111,7 @@ namespace UnityEngine
 		{
 			var due = coroutines.FindAll(c => c.due <= Time.time);
 			coroutines.RemoveAll(c => c.due <= Time.time);
-			due.ForEach(c => Resume(c.routine));
+			due.ForEach(c => Resume(c.name, c.routine));
 		}
 
 		public static void print(object message) => Console.WriteLine(message);

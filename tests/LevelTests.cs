@@ -26,11 +26,12 @@ public class LevelTests
 	[Fact]
 	public void JumpRisesPlaysTheSoundAndRefreshesAfterLanding()
 	{
-		var lines = Run("2 jump", "120", "2 jump");
+		var lines = Run("2 jump", "120", "2 jump", "120", "45 jump");
 		Assert.Contains("player (0.00, 0.16, 0.00)", lines[0]);
 		Assert.Contains("sound True", lines[0]);
 		Assert.Contains("player (0.00, 0.00, 0.00)", lines[1]);
 		Assert.Contains("player (0.00, 0.16, 0.00)", lines[2]);
+		Assert.Contains("player (0.00, 3.16, 0.00)", lines[4]);
 	}
 
 	[Fact]
@@ -39,6 +40,19 @@ public class LevelTests
 		var lines = Run("morph", "morph");
 		Assert.Contains("robot gravity 3", lines[0]);
 		Assert.Contains("human gravity 1", lines[1]);
+
+		var player = new GameObject("player");
+		player.AddComponent<Rigidbody2D>();
+		var anim = player.AddComponent<Animator>();
+		player.AddComponent<playerStats>().playerHealth = 3;
+		player.AddComponent<playerWalkingAnimation>();
+		player.SendMessage("Start");
+		Input.buttonsDown.Add("Fire2");
+		player.SendMessage("FixedUpdate");
+		player.SendMessage("FixedUpdate");
+		player.SendMessage("Update");
+		Input.buttonsDown.Clear();
+		Assert.True(anim.GetBool("human"));
 	}
 
 	[Fact]
