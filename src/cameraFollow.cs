@@ -14,8 +14,8 @@ public class cameraFollow : MonoBehaviour
 	void Update ()
 	{
 		// Only x and y follow myPos. Z is fixed at -15 and myPos.z is ignored.
-		transform.position = new Vector3(1,0,0)*(myPlay.position.x + myPos.x) + 
-			new Vector3(0,1,0)*(myPlay.position.y + myPos.y) +
+		transform.position = Vector3.right*(myPlay.position.x + myPos.x) + 
+			Vector3.up*(myPlay.position.y + myPos.y) +
 			new Vector3(0,0,-15);
 	}
 }
