@@ -27,7 +27,6 @@ public class movingPlatformX : MonoBehaviour
 		{
 			direction = -1;
 		}       
-		Vector3 temp = Vector3.right * direction * speed * Time.deltaTime;
-		transform.Translate(temp);
+		transform.Translate(Vector3.right * direction * speed * Time.deltaTime);
 	}
 }

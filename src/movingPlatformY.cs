@@ -27,7 +27,6 @@ public class movingPlatformY : MonoBehaviour
 		{
 			direction = -1;
 		}
-		Vector3 temp = Vector3.up * direction * speed * Time.deltaTime;
-		transform.Translate(temp);
+		transform.Translate(Vector3.up * direction * speed * Time.deltaTime);
 	}
 }
